@@ -1,0 +1,7 @@
+/// <summary>
+/// The level being played.
+/// </summary>
+public class GameplayModel
+{
+    public int levelID;
+}

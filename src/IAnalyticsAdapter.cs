@@ -1,0 +1,5 @@
+public interface IAnalyticsAdapter
+{
+    void ReportEvent(string category, string name);
+    void ReportEvent(string category, string name, int value);
+}
