@@ -1,5 +1,7 @@
 using System;
+using GoogleMobileAds.Api;
 using UnityEngine;
+using UnityEngine.Advertisements;
 using Xunit;
 
 /// <summary>
@@ -10,6 +12,83 @@ public class GameTests
     public GameTests()
     {
         Player.Reset();
+    }
+
+    private static AdController StartAds(string chosenAdServices)
+    {
+        RemoteSettings.values["chosenAdServices"] = chosenAdServices;
+        AdController ads = AdController.Instance;
+        Player.Step(0);
+        return ads;
+    }
+
+    [Fact]
+    public void AdServicesComeFromRemoteConfigInPriorityOrder()
+    {
+        Assert.True(StartAds("UnityAds,Appodeal,AdMob").ShowAd());
+        Assert.False(InterstitialAd.CloseShown());
+        Assert.True(Advertisement.Close(ShowResult.Finished));
+
+        Player.Reset();
+        InterstitialAd.noFill = true;
+        Assert.True(StartAds("AdMob,UnityAds").ShowAd());
+        Assert.True(Advertisement.Close(ShowResult.Finished));
+
+        Player.Reset();
+        Assert.False(StartAds(" UnityAds").ShowAd());
+    }
+
+    [Fact]
+    public void InterstitialsAreRateLimited()
+    {
+        AdController ads = StartAds("AdMob");
+        Player.Step(90);
+        Assert.False(ads.CanShowAd);
+        Player.Step(1);
+        Assert.True(ads.CanShowAd);
+        ads.ShowAd();
+        InterstitialAd.CloseShown();
+        Player.Step(89);
+        Assert.False(ads.CanShowAd);
+        Player.Step(2);
+        Assert.True(ads.CanShowAd);
+    }
+
+    [Fact]
+    public void RewardedVideoRewardsOnlyAFinishedView()
+    {
+        AdController ads = StartAds("AdMob,UnityAds");
+        int rewards = 0;
+        int closes = 0;
+        ads.OnRewardedFinished += () => rewards++;
+        ads.OnAdClosed += () => closes++;
+        Assert.True(ads.isRewardedVideoReady);
+        Assert.True(ads.ShowRewarded());
+        Advertisement.Close(ShowResult.Finished);
+        Assert.Equal((1, 1), (rewards, closes));
+        ads.ShowRewarded();
+        Advertisement.Close(ShowResult.Skipped);
+        Assert.Equal((1, 2), (rewards, closes));
+
+        Player.Reset();
+        ads = StartAds("AdMob");
+        Assert.False(ads.isRewardedVideoReady);
+        Assert.False(ads.ShowRewarded());
+    }
+
+    [Fact]
+    public void AdMobRetriesAFailedLoadAndReplacesAClosedAd()
+    {
+        InterstitialAd.noFill = true;
+        AdController ads = StartAds("AdMob");
+        InterstitialAd.noFill = false;
+        Player.Step(29);
+        Assert.False(ads.ShowAd());
+        Player.Step(1.5f);
+        Assert.True(ads.ShowAd());
+        Assert.False(ads.ShowAd());
+        InterstitialAd.CloseShown();
+        Assert.True(ads.ShowAd());
     }
 
     [Fact]
