@@ -1,7 +1,10 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using GoogleMobileAds.Api;
 using UnityEngine;
 using UnityEngine.Advertisements;
+using UnityEngine.Analytics;
 using Xunit;
 
 /// <summary>
@@ -20,6 +23,33 @@ public class GameTests
         AdController ads = AdController.Instance;
         Player.Step(0);
         return ads;
+    }
+
+    /// <summary>
+    /// Plays as the example does, up to the given level. Returns "won level:volume during the ad>after".
+    /// </summary>
+    private static List<string> PlayLevels(int lastLevel)
+    {
+        List<string> ads = new List<string>();
+        new GameObject("Mediators").AddComponent<AdMediator>();
+        Player.Step(0);
+        while (PlayerPrefsService.Instance.savedLevel <= lastLevel)
+        {
+            GameflowController.Instance.RequestGameplay();
+            float volume = AudioListener.volume;
+            if (InterstitialAd.CloseShown())
+            {
+                ads.Add((Gameplay.model.levelID - 1) + ":" + volume + ">" + AudioListener.volume);
+            }
+            Player.Step(60);
+            Gameplay.Win();
+        }
+        return ads;
+    }
+
+    private static List<string> Events()
+    {
+        return Analytics.events.Select(e => e.Key + " " + string.Join(" ", e.Value.Values)).ToList();
     }
 
     [Fact]
@@ -89,6 +119,35 @@ public class GameTests
         Assert.False(ads.ShowAd());
         InterstitialAd.CloseShown();
         Assert.True(ads.ShowAd());
+    }
+
+    [Fact]
+    public void AdsComeBetweenLevelsAfterEverySecondWinPastTheTutorial()
+    {
+        Assert.Equal(new[] { "10:0>1", "12:0>1" }, PlayLevels(14));
+        Assert.Equal(2, Events().Count(e => e == "adShown ads"));
+
+        Player.Reset();
+        PlayerPrefs.SetInt("noAds", 1);
+        Assert.Empty(PlayLevels(14));
+        Assert.Empty(Events());
+
+        Player.Reset();
+        RemoteSettings.values["chosenAdServices"] = "";
+        PlayLevels(11);
+        Assert.Equal(new[] { "adFailed ads" }, Events());
+    }
+
+    [Fact]
+    public void GameFlowReachesUnityAnalytics()
+    {
+        new GameObject("Mediators").AddComponent<AnalyticsMediator>();
+        Player.Step(0);
+        PlayerPrefsService.Instance.savedLevel = 3;
+        GameflowController.Instance.RequestGameplay();
+        ScreenContainer.Instance.ShowScreen(new GameObject("GameplayScreen").AddComponent<ScreenView>());
+        Gameplay.Win();
+        Assert.Equal(new[] { "appLoaded gameflow", "levelLoaded gameflow 3", "levelCompleted gameflow 3" }, Events());
     }
 
     [Fact]
