@@ -41,7 +41,7 @@ public class AdController : SingletonBehaviour<AdController>
             }
         }
         // Runs after the services list is built. AdMediator.Start may call Initialize again, which
-        // initializes each service again and adds the close and reward handlers a second time.
+        // initializes each service again but keeps one close and one reward handler on each.
         Initialize();
     }
 
@@ -50,7 +50,9 @@ public class AdController : SingletonBehaviour<AdController>
         foreach (IAdService service in services)
         {
             service.Initialize();
+            service.OnAdClosed -= AdClosed;
             service.OnAdClosed += AdClosed;
+            service.OnRewardedFinished -= RewardedFinished;
             service.OnRewardedFinished += RewardedFinished;
         }
     }

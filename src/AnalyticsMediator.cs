@@ -32,7 +32,10 @@ public class AnalyticsMediator : MonoBehaviour
     private void OnShowScreen(ScreenView screenView)
     {
         // Uses the static Gameplay.model at the moment the screen is shown. It fires for every
-        // shown screen, not just level screens.
-        SingletonBehaviour<AnalyticsService>.Instance.ReportEvent("gameflow", "levelLoaded", Gameplay.model.levelID);
+        // shown screen, not just level screens, once a level has been requested.
+        if (Gameplay.model != null)
+        {
+            SingletonBehaviour<AnalyticsService>.Instance.ReportEvent("gameflow", "levelLoaded", Gameplay.model.levelID);
+        }
     }
 }

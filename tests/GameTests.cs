@@ -88,6 +88,9 @@ public class GameTests
     public void RewardedVideoRewardsOnlyAFinishedView()
     {
         AdController ads = StartAds("AdMob,UnityAds");
+        // AdMediator starts after AdController here, and so initializes it a second time.
+        new GameObject("Mediators").AddComponent<AdMediator>();
+        Player.Step(0);
         int rewards = 0;
         int closes = 0;
         ads.OnRewardedFinished += () => rewards++;
