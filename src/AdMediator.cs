@@ -11,7 +11,7 @@ public class AdMediator : Mediator<AdController>
 
     private void Start()
     {
-        if (!SingletonBehaviour<PlayerPrefsService>.Instance.noAds)
+        if (!PlayerPrefsService.Instance.noAds)
         {
             // Skipped for noAds players. AdController.Start still initializes the services on its
             // own.
@@ -57,19 +57,19 @@ public class AdMediator : Mediator<AdController>
         // the next win tries again.
         if(adAfter)
         {
-            if (!SingletonBehaviour<PlayerPrefsService>.Instance.noAds && Target.CanShowAd && isAfterTutorial)
+            if (!PlayerPrefsService.Instance.noAds && Target.CanShowAd && isAfterTutorial)
             {
                 if(Target.ShowAd())
                 {
                     // The current sound setting is saved before muting so that OnAdClosed can
                     // restore it.
-                    soundEnabled = SingletonBehaviour<SoundController>.Instance.SoundEnabled;
-                    SingletonBehaviour<SoundController>.Instance.SoundEnabled = false;
-                    SingletonBehaviour<AnalyticsService>.Instance.ReportEvent("ads", "adShown");
+                    soundEnabled = SoundController.Instance.SoundEnabled;
+                    SoundController.Instance.SoundEnabled = false;
+                    AnalyticsService.Instance.ReportEvent("ads", "adShown");
                     adAfter = false;
                 } else
                 {
-                    SingletonBehaviour<AnalyticsService>.Instance.ReportEvent("ads", "adFailed");
+                    AnalyticsService.Instance.ReportEvent("ads", "adFailed");
                 }
             }
         } else
@@ -83,12 +83,12 @@ public class AdMediator : Mediator<AdController>
         get
         {
             // Levels 0 to 10 count as the tutorial, so ads begin at savedLevel 11.
-            return SingletonBehaviour<PlayerPrefsService>.Instance.savedLevel > 10;
+            return PlayerPrefsService.Instance.savedLevel > 10;
         }
     }
 
     private void OnAdClosed()
     {
-        SingletonBehaviour<SoundController>.Instance.SoundEnabled = soundEnabled;
+        SoundController.Instance.SoundEnabled = soundEnabled;
     }
 }

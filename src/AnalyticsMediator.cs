@@ -9,24 +9,24 @@ public class AnalyticsMediator : MonoBehaviour
     private void Start()
     {
         // Sent once each time this component starts, not when the app process starts.
-        SingletonBehaviour<AnalyticsService>.Instance.ReportEvent("gameflow", "appLoaded");
+        AnalyticsService.Instance.ReportEvent("gameflow", "appLoaded");
     }
 
     private void OnEnable()
     {
         Gameplay.OnWin += OnWin;
-        SingletonBehaviour<ScreenContainer>.Instance.OnShowScreen += OnShowScreen;
+        ScreenContainer.Instance.OnShowScreen += OnShowScreen;
     }
 
     private void OnDisable()
     {
         Gameplay.OnWin -= OnWin;
-        SingletonBehaviour<ScreenContainer>.Instance.OnShowScreen -= OnShowScreen;
+        ScreenContainer.Instance.OnShowScreen -= OnShowScreen;
     }
 
     private void OnWin(GameplayModel model)
     {
-        SingletonBehaviour<AnalyticsService>.Instance.ReportEvent("gameflow", "levelCompleted", model.levelID);
+        AnalyticsService.Instance.ReportEvent("gameflow", "levelCompleted", model.levelID);
     }
 
     private void OnShowScreen(ScreenView screenView)
@@ -35,7 +35,7 @@ public class AnalyticsMediator : MonoBehaviour
         // shown screen, not just level screens, once a level has been requested.
         if (Gameplay.model != null)
         {
-            SingletonBehaviour<AnalyticsService>.Instance.ReportEvent("gameflow", "levelLoaded", Gameplay.model.levelID);
+            AnalyticsService.Instance.ReportEvent("gameflow", "levelLoaded", Gameplay.model.levelID);
         }
     }
 }

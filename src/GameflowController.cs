@@ -9,7 +9,7 @@ public class GameflowController : SingletonBehaviour<GameflowController>
     /// </summary>
     public void RequestGameplay()
     {
-        GameplayModel model = new GameplayModel { levelID = SingletonBehaviour<PlayerPrefsService>.Instance.savedLevel };
+        GameplayModel model = new GameplayModel { levelID = PlayerPrefsService.Instance.savedLevel };
         Gameplay.model = model;
         if (OnGameplayRequest != null)
         {

@@ -10,7 +10,7 @@ public static class Gameplay
     /// </summary>
     public static void Win()
     {
-        SingletonBehaviour<PlayerPrefsService>.Instance.savedLevel = model.levelID + 1;
+        PlayerPrefsService.Instance.savedLevel = model.levelID + 1;
         if (OnWin != null)
         {
             OnWin(model);

@@ -14,7 +14,7 @@ public class Singleton<T> : MonoBehaviour where T : Component
 
     public static T GetInstance()
     {
-        if (Singleton<T>.mInstance == null)
+        if (mInstance == null)
         {
             T[] Ts = FindObjectsOfType<T>();
             if (Ts.Length == 0)
@@ -22,12 +22,12 @@ public class Singleton<T> : MonoBehaviour where T : Component
                 // If none is found, one is created on a new GameObject named after the type and
                 // kept across scene loads.
                 GameObject go = new GameObject(typeof(T).ToString());
-                Singleton<T>.mInstance = go.AddComponent<T>();
+                mInstance = go.AddComponent<T>();
                 DontDestroyOnLoad(go);
             }
             else if (Ts.Length == 1)
             {
-                Singleton<T>.mInstance = Ts[0];
+                mInstance = Ts[0];
             }
             else
             {
@@ -36,6 +36,6 @@ public class Singleton<T> : MonoBehaviour where T : Component
                 throw new System.Exception("More than 1 instance of singleton class!");
             }
         }
-        return Singleton<T>.mInstance;
+        return mInstance;
     }
 }

@@ -13,7 +13,7 @@ public class WaitTimeHelper : Singleton<WaitTimeHelper>
     /// </summary>
     public static void ScheduleNewFunctionCall(float waitTime, UnityAction function)
     {
-        var instance = Singleton<WaitTimeHelper>.GetInstance();
+        var instance = GetInstance();
         // The coroutine runs on the helper singleton, not on the caller. Destroying the caller
         // does not cancel it.
         instance.StartCoroutine(instance.InvokeCoroutine(waitTime, function));
