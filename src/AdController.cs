@@ -22,9 +22,9 @@ public class AdController : SingletonBehaviour<AdController>
     {
         // Comma-separated list. Its order is the priority order used by ShowAd and ShowRewarded,
         // and names that match no case are skipped.
-        string choosenServices = RemoteConfig.GetString("chosenAdServices", "AdMob,UnityAds");
-        string[] Adservices = StringParser.StringToArray(choosenServices);
-        foreach (string service in Adservices)
+        string chosenServices = RemoteConfig.GetString("chosenAdServices", "AdMob,UnityAds");
+        string[] adServices = StringParser.StringToArray(chosenServices);
+        foreach (string service in adServices)
         {
             switch (service)
             {

@@ -16,8 +16,8 @@ public class Singleton<T> : MonoBehaviour where T : Component
     {
         if (mInstance == null)
         {
-            T[] Ts = FindObjectsOfType<T>();
-            if (Ts.Length == 0)
+            T[] instances = FindObjectsOfType<T>();
+            if (instances.Length == 0)
             {
                 // If none is found, one is created on a new GameObject named after the type and
                 // kept across scene loads.
@@ -25,9 +25,9 @@ public class Singleton<T> : MonoBehaviour where T : Component
                 mInstance = go.AddComponent<T>();
                 DontDestroyOnLoad(go);
             }
-            else if (Ts.Length == 1)
+            else if (instances.Length == 1)
             {
-                mInstance = Ts[0];
+                mInstance = instances[0];
             }
             else
             {

@@ -77,7 +77,7 @@ public class UnityAdsService : IAdService
         }
     }
 
-    private void HandleShowResultInterstitial(ShowResult interstitial)
+    private void HandleShowResultInterstitial(ShowResult result)
     {
         // Every result counts as a close, so the mediator's sound restore runs even when the show
         // fails.
