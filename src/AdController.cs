@@ -29,14 +29,12 @@ public class AdController : SingletonBehaviour<AdController>
             switch (service)
             {
                 case "AdMob":
-                    IAdService adMob = new AdMobService(AdServicesConstants.ADMOB_KEY_ANDROID, AdServicesConstants.ADMOB_KEY_IOS);
-                    services.Add(adMob);
+                    services.Add(new AdMobService(AdServicesConstants.ADMOB_KEY_ANDROID, AdServicesConstants.ADMOB_KEY_IOS));
                     break;
                 case "Appodeal":
                     break;
                 case "UnityAds":
-                    IAdService unityAds = new UnityAdsService(AdServicesConstants.UNITY_KEY_ANDROID, AdServicesConstants.UNITY_KEY_IOS);
-                    services.Add(unityAds);
+                    services.Add(new UnityAdsService(AdServicesConstants.UNITY_KEY_ANDROID, AdServicesConstants.UNITY_KEY_IOS));
                     break;
             }
         }
